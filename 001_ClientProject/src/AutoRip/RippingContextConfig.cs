@@ -1,0 +1,75 @@
+using System;
+using mtclass;
+
+namespace AutoRip
+{
+    /// <summary>
+    /// Config context d'enregistrement automatique
+    /// </summary>
+    public class RippingContextConfig : IRippingContextConfig, IDisposable
+    {
+        public RippingContextConfig()
+        {
+        }
+
+        private void ReleaseManaged()
+        {
+        }
+
+        /// <summary>
+        /// Libère les ressources
+        /// </summary>
+        virtual protected void Dispose(bool b)
+        {
+            if (b)
+            {
+                this.ReleaseManaged();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Arrête l'enregistrement si la TRP est trop longue
+        /// </summary>
+        virtual unsafe public bool StopIfTrackIsTooLong
+        {
+            get
+            {
+                Boolean boolean1 = Module1.gnq(Module1.ggm());
+
+                return boolean1;
+            }
+        }
+
+        /// <summary>
+        /// Délai en seconde pour déterminer quand stopper l'enregistrement
+        /// </summary>
+        virtual unsafe public int StopIfTrackIsLongerThan
+        {
+            get
+            {
+                Int32 int321 = (Int32)Module1.gnp(Module1.ggm());
+
+                return int321;
+            }
+        }
+
+        /// <summary>
+        /// Arrête l'enregistrement si la radio est situe en zone "far east"
+        /// </summary>
+        virtual unsafe public bool StopIfStationIsFarEast
+        {
+            get
+            {
+                Boolean boolean1 = Module1.gno(Module1.ggm());
+
+                return boolean1;
+            }
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using ActionUtils;
+using TormeraComponents;
+using ManagedInterfaces;
+using System.Runtime.InteropServices;
+namespace AutoRip
+{
+	public class AutoRipTormeraComponent : ITormeraComponent, ITormeraAccountChangesListener
+	{
+		private static AutoRipTormeraComponent theComponent;
+		private RipperCommandLineExecutor commandLineExecutor;
+		private IRadioBussinessLogic bussinessLogic;
+		private ITormeraInterfaces tormeraInterfacesProvider;
+		private unsafe CRadioTab* m_pRadioTab;
+		public static AutoRipTormeraComponent Instance()
+		{
+			if (null == AutoRipTormeraComponent.theComponent)
+			{
+				AutoRipTormeraComponent.theComponent = new AutoRipTormeraComponent();
+			}
+			return AutoRipTormeraComponent.theComponent;
+		}
+		public virtual void getInterfaces(InterfacesCollector collector)
+		{
+		}
+		public virtual IComponentThreadSafeOperations getComponentThreadSafeOperations()
+		{
+			IComponentThreadSafeOperations result = null;
+			return result;
+		}
+		public virtual void onAccountChanged(ITormeraLoginAccount newAccount, [MarshalAs(UnmanagedType.U1)] bool keepSyncData)
+		{
+			this.bussinessLogic.RefreshFavorites();
+		}
+		public IRadioBussinessLogic GetBussinessLogic()
+		{
+			IRadioBussinessLogic result = this.bussinessLogic;
+			return result;
+		}
+		private void StartOperations()
+		{
+			this.commandLineExecutor.ExecutePostGuiCmd(this.bussinessLogic);
+			this.bussinessLogic.ManagedRadioBussinessLogic.OnTormeraIsOperational(this.tormeraInterfacesProvider.getTormeraActionsMaster());
+			this.tormeraInterfacesProvider.getTormeraLogin().RegisterAccountChangesListener(this);
+			this.bussinessLogic.ShowFailedRecordingJobMessage();
+		}
+		private void StopOperations()
+		{
+			this.bussinessLogic.ManagedRadioBussinessLogic.OnTormeraIsClosing();
+			this.tormeraInterfacesProvider.getTormeraLogin().UnregisterAccountChangesListener(this);
+		}
+		private void DisplayFailedScheduledRecordings()
+		{
+		}
+		private unsafe AutoRipTormeraComponent()
+		{
+			this.bussinessLogic = null;
+			this.m_pRadioTab = null;
+			this.commandLineExecutor = new RipperCommandLineExecutor();
+		}
+	}
+}

@@ -1,0 +1,111 @@
+using AutoRip;
+using System;
+using System.Runtime.InteropServices;
+
+internal class ManagedManulaAddedStation : IManualAddedStation, IDisposable
+{
+	private int _streamId;
+	private int _stationId;
+	private string _name;
+	private string _mirrorUrl;
+	private int _bitrate;
+	private eStreamType _streamType;
+	private string _countryCode;
+	public ManagedManulaAddedStation()
+	{
+	}
+	private void ReleaseResources()
+	{
+	}
+	public virtual int StreamId
+	{
+		get
+		{
+			int result = this._streamId;
+			return result;
+		}
+		set
+		{
+			this._streamId = value;
+		}
+	}
+	public virtual int StationId
+	{
+		get
+		{
+			int result = this._stationId;
+			return result;
+		}
+		set
+		{
+			this._stationId = value;
+		}
+	}
+	public virtual string Name
+	{
+		get
+		{
+			string result = this._name;
+			return result;
+		}
+		set
+		{
+			this._name = value;
+		}
+	}
+	public virtual string MirrorUrl
+	{
+		get
+		{
+			string result = this._mirrorUrl;
+			return result;
+		}
+		set
+		{
+			this._mirrorUrl = value;
+		}
+	}
+	public virtual int Bitrate
+	{
+		get
+		{
+			int result = this._bitrate;
+			return result;
+		}
+		set
+		{
+			this._bitrate = value;
+		}
+	}
+	public virtual string CountryCode
+	{
+		get
+		{
+			string result = this._countryCode;
+			return result;
+		}
+		set
+		{
+			this._countryCode = value;
+		}
+	}
+	public virtual eStreamType StreamType
+	{
+		set
+		{
+			this._streamType = value;
+		}
+	}
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			this.ReleaseResources();
+		}
+	}
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+	}
+}

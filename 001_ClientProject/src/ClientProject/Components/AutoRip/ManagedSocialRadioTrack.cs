@@ -1,0 +1,100 @@
+using ActionUtils;
+using AutoRip;
+using System;
+using System.Runtime.InteropServices;
+
+internal class ManagedSocialRadioTrack : ISocialRadioTrack, IDisposable
+{
+	protected string _name;
+	protected string _artistTitle;
+	protected int _id;
+	protected int _downloadedSize;
+	protected int _totalSize;
+	public ManagedSocialRadioTrack()
+	{
+	}
+	~ManagedSocialRadioTrack()
+	{
+		this.Dispose(false);
+	}
+	private void ReleaseResources()
+	{
+	}
+	private void ReleaseNativeResources()
+	{
+	}
+	public virtual string Name
+	{
+		get
+		{
+			string result = this._name;
+			return result;
+		}
+		set
+		{
+			this._name = value;
+		}
+	}
+	public virtual string ArtistTitle
+	{
+		get
+		{
+			string result = this._artistTitle;
+			return result;
+		}
+		set
+		{
+			this._artistTitle = value;
+		}
+	}
+	public virtual int Id
+	{
+		get
+		{
+			int result = this._id;
+			return result;
+		}
+		set
+		{
+			this._id = value;
+		}
+	}
+	public virtual int DownloadedSize
+	{
+		get
+		{
+			int result = this._downloadedSize;
+			return result;
+		}
+		set
+		{
+			this._downloadedSize = value;
+		}
+	}
+	public virtual int TotalSize
+	{
+		get
+		{
+			int result = this._totalSize;
+			return result;
+		}
+		set
+		{
+			this._totalSize = value;
+		}
+	}
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			this.ReleaseResources();
+			return;
+		}
+		this.ReleaseNativeResources();
+	}
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+	}
+}
