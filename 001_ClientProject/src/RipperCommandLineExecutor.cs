@@ -15,4 +15,9 @@ internal class RipperCommandLineExecutor : ICommandLineExecutor
 		this.cmdAction = ECommandType.CMDREC_UNDEFINED;
 		this.actionFilePath = string.Empty;
 	}
+	public void ExecutePostGuiCmd(IRadioBussinessLogic bsLogic)
+	{
+		this.businessLogic = bsLogic;
+		// CMDREC_UNDEFINED, the only command the files name, runs nothing
+	}
 }

@@ -67,7 +67,7 @@ public class DvdMediaDetector : IMediaDetectorListener, IDisposable
         string vtsFile = null;
         bool fileExists = false;
 
-        vtsFile = Path.Combine(driveLetter, "VIDEO_TS\\VIDEO_TS.IFO");
+        vtsFile = Path.Combine(driveLetter, "VIDEO_TS", "VIDEO_TS.IFO");
         fileExists = File.Exists(vtsFile);
 
         return fileExists;

@@ -5,6 +5,10 @@ public class DvdRipperJob : PPQJob, IDisposable
 {
     private unsafe CUnmanagedDvdRipperJob* m_pJob;
 
+    public unsafe DvdRipperJob(CUnmanagedDvdRipperJob* pJob) {
+        m_pJob = pJob;
+    }
+
     private void ReleaseManagedResources() {
     }
 

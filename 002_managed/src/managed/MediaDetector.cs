@@ -4,7 +4,7 @@ using System.IO;
 using ManagedInterfaces;
 using System.Runtime.CompilerServices;
 
-public class MediaDetector : IMediaDetector, IDisposable
+public class MediaDetector : IMediaDetector, IMediaDetectorListener, IDisposable
 {
     private MediaDetectorListeners m_listeners;
 
@@ -40,6 +40,14 @@ public class MediaDetector : IMediaDetector, IDisposable
 
     public virtual void removeListener(IMediaDetectorListener listener) {
         m_listeners.remove(listener);
+    }
+
+    public virtual void onMediaInserted(string driveLetter, string volumeName) {
+        m_listeners.notifyMediaInserted(driveLetter, volumeName);
+    }
+
+    public virtual void onMediaRemoved(string driveLetter) {
+        m_listeners.notifyMediaRemoved(driveLetter);
     }
 
     protected virtual void Dispose(bool disposing) {

@@ -19,8 +19,35 @@ namespace AutoRip
 			}
 			return AutoRipTormeraComponent.theComponent;
 		}
+		public virtual void initializeComponent(ITormeraSettings tormeraSettings)
+		{
+			CommonTormeraComponent.InitializeComponent(tormeraSettings);
+		}
 		public virtual void getInterfaces(InterfacesCollector collector)
 		{
+		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool initializeBussinessLogic(ITormeraInterfaces tormeraInterfaces, [MarshalAs(UnmanagedType.U1)] bool appWasStartedByICE)
+		{
+			this.tormeraInterfacesProvider = tormeraInterfaces;
+			this.m_pRadioTab = (CRadioTab*)NativeMemory.AllocZeroed((nuint)sizeof(CRadioTab));
+			this.bussinessLogic = new RadioBussinessLogic(this.m_pRadioTab);
+			return true;
+		}
+		public virtual void onNotificationFromKernel(ETormeraNotifications notification)
+		{
+			if (ETormeraNotifications.TormeraIsOperational == notification)
+			{
+				this.StartOperations();
+			}
+			else if (ETormeraNotifications.TormeraIsClosing == notification)
+			{
+				this.StopOperations();
+			}
+		}
+		public virtual void uninitializeComponent()
+		{
+			CommonTormeraComponent.UninitializeComponent();
 		}
 		public virtual IComponentThreadSafeOperations getComponentThreadSafeOperations()
 		{

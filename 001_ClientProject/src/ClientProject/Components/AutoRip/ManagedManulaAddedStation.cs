@@ -2,7 +2,7 @@ using AutoRip;
 using System;
 using System.Runtime.InteropServices;
 
-internal class ManagedManulaAddedStation : IManualAddedStation, IDisposable
+internal class ManagedManulaAddedStation : IManualAddedStation, IRTListServerItem, IDisposable
 {
 	private int _streamId;
 	private int _stationId;

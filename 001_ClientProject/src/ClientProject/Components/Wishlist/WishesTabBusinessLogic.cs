@@ -34,8 +34,8 @@ namespace Wishlist
 			this.tormeraInterfaces = tormeraInterfaces;
 			this.pMusicFinderTab = pMusicFinderTab;
 			WishesTabDataModel dataModel;
-			WishesTabHandle* wishesTabHandle = (WishesTabHandle*)(*(int*)((byte*)pMusicFinderTab + 280) + 116);
-			IntPtr intPtr = new IntPtr(*(int*)wishesTabHandle);
+			WishesTabHandle* wishesTabHandle = (WishesTabHandle*)(*(nint*)((byte*)pMusicFinderTab + 280) + 116);
+			IntPtr intPtr = new IntPtr(*(nint*)wishesTabHandle);
 			GCHandle gCHandle = (GCHandle)intPtr;
 			dataModel = (WishesTabDataModel)gCHandle.Target;
             this.dataModel = dataModel;
@@ -61,8 +61,8 @@ namespace Wishlist
 		public virtual unsafe void setArtistBrowserOpener(IArtistBrowserOpener artistBrowserOpener)
 		{
 			this.artistBrowserOpener = artistBrowserOpener;
-			ArtistBrowserHandle* artistBrowserHandle = (ArtistBrowserHandle*)(*(int*)((byte*)this.pMusicFinderTab + 280) + 120);
-			IntPtr intPtr = new IntPtr(*(int*)artistBrowserHandle);
+			ArtistBrowserHandle* artistBrowserHandle = (ArtistBrowserHandle*)(*(nint*)((byte*)this.pMusicFinderTab + 280) + 124);
+			IntPtr intPtr = new IntPtr(*(nint*)artistBrowserHandle);
 			GCHandle gCHandle = (GCHandle)intPtr;
 			gCHandle.Target = artistBrowserOpener;
 		}

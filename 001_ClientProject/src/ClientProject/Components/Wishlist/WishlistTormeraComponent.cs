@@ -1,4 +1,7 @@
 using ManagedInterfaces;
+using System;
+using System.Runtime.InteropServices;
+using TormeraComponents;
 namespace Wishlist
 {
 	public class WishlistTormeraComponent : ITormeraComponent, ICommandLineExecutor
@@ -16,9 +19,34 @@ namespace Wishlist
 			}
 			return WishlistTormeraComponent.theComponent;
 		}
+		public virtual unsafe void initializeComponent(ITormeraSettings tormeraSettings)
+		{
+			CommonTormeraComponent.InitializeComponent(tormeraSettings);
+			this.m_pMusicFinderTab = CMusicFinderTab.Create();
+			this.wishlistBusinessLogic = new WishlistBusinessLogic(&this.m_pMusicFinderTab->wishList);
+		}
 		public virtual void getInterfaces(InterfacesCollector collector)
 		{
 			collector.setWishlistBussinessLogic(this.wishlistBusinessLogic);
+		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool initializeBussinessLogic(ITormeraInterfaces tormeraInterfaces, [MarshalAs(UnmanagedType.U1)] bool appWasStartedByICE)
+		{
+			this.featuresValidator = tormeraInterfaces.getFeaturesValidator();
+			this.wishesTabBusinessLogic = new WishesTabBusinessLogic(tormeraInterfaces, this.m_pMusicFinderTab);
+			return true;
+		}
+		public virtual void onNotificationFromKernel(ETormeraNotifications notification)
+		{
+		}
+		public virtual void uninitializeComponent()
+		{
+			IDisposable disposable = this.wishlistBusinessLogic as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+			CommonTormeraComponent.UninitializeComponent();
 		}
 		public virtual IComponentThreadSafeOperations getComponentThreadSafeOperations()
 		{
