@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 using DVDRip;
 using ManagedInterfaces;
 using Xunit;
@@ -95,6 +96,33 @@ public unsafe class DvdTests : IDvdRecorderListener
 		Assert.Equal(new IntPtr(&recorderJob), new DvdRecorderJob(&recorderJob).GetUnmanagedJob());
 	}
 
+	[Fact]
+	public void ListenersThatThrowOrRemoveThemselvesLeaveTheListFree()
+	{
+		MediaDetector mediaDetector = new MediaDetector();
+		LeavingListener leaving = new LeavingListener();
+		leaving.leave = () => mediaDetector.removeListener(leaving);
+		DvdListener listener = new DvdListener();
+		mediaDetector.addListener(leaving);
+		mediaDetector.addListener(listener);
+		Assert.Throws<IOException>(() => mediaDetector.onMediaInserted("/media/dvd", "MOVIE"));
+		Assert.True(Task.Run(() => Assert.Throws<IOException>(() => mediaDetector.onMediaRemoved("/media/dvd"))).Wait(5000));
+		Assert.True(Task.Run(() => mediaDetector.onMediaInserted("/media/dvd", "MOVIE")).Wait(5000));
+		Assert.Equal(new[] { "DVD inserted: /media/dvd (MOVIE)" }, listener.events);
+
+		CUnmanagedDvdRecorder recorder = new CUnmanagedDvdRecorder();
+		CDvdRecorderTormeraItem item = new CDvdRecorderTormeraItem();
+		DvdRecorderWrapper wrapper = new DvdRecorderWrapper(&item, &recorder, null, null, null);
+		LeavingListener leavingRecorder = new LeavingListener();
+		leavingRecorder.leave = () => wrapper.RemoveListener(leavingRecorder);
+		wrapper.AddListener(leavingRecorder);
+		wrapper.AddListener(this);
+		Assert.Throws<IOException>(() => wrapper.OnStartConfiguration());
+		Assert.True(Task.Run(() => Assert.Throws<IOException>(() => wrapper.OnStopConfiguration(false))).Wait(5000));
+		Assert.True(Task.Run(() => wrapper.OnStartRecording()).Wait(5000));
+		Assert.Equal(new[] { "StartRecording" }, calls);
+	}
+
 	void IDvdRecorderListener.OnStartConfiguration() { calls.Add("StartConfiguration"); }
 	void IDvdRecorderListener.OnStopConfiguration(bool wasCanceled) { calls.Add("StopConfiguration " + wasCanceled); }
 	void IDvdRecorderListener.OnStartRecording() { calls.Add("StartRecording"); }
@@ -103,4 +131,31 @@ public unsafe class DvdTests : IDvdRecorderListener
 	void IDvdRecorderListener.OnFinishedPostProcessing() { calls.Add("FinishedPostProcessing"); }
 	void IDvdRecorderListener.OnBeginTrackProgress() { calls.Add("BeginTrackProgress"); }
 	void IDvdRecorderListener.OnEndTrackProgress(bool wasCanceled, bool isDamaged) { calls.Add("EndTrackProgress " + wasCanceled + " " + isDamaged); }
+}
+
+// A listener that throws at its first two calls and removes itself at the third
+class LeavingListener : IMediaDetectorListener, IDvdRecorderListener
+{
+	public Action leave;
+	private int count;
+
+	private void Call()
+	{
+		if (++count < 3)
+		{
+			throw new IOException("listener failed");
+		}
+		leave();
+	}
+
+	public void onMediaInserted(string driveLetter, string volumeName) { Call(); }
+	public void onMediaRemoved(string driveLetter) { Call(); }
+	public void OnStartConfiguration() { Call(); }
+	public void OnStopConfiguration(bool wasCanceled) { Call(); }
+	public void OnStartRecording() { Call(); }
+	public void OnFinishedRecording(bool wasCanceled, bool isDamaged) { Call(); }
+	public void OnStartPostProcessing() { Call(); }
+	public void OnFinishedPostProcessing() { Call(); }
+	public void OnBeginTrackProgress() { Call(); }
+	public void OnEndTrackProgress(bool wasCanceled, bool isDamaged) { Call(); }
 }

@@ -33,7 +33,7 @@ public class DvdRecorderListeners : IDisposable
         IDvdRecorderListener listener = null;
 
         System.Threading.Monitor.Enter(m_listeners);
-        enumerator = m_listeners.GetEnumerator();
+        enumerator = new List<IDvdRecorderListener>(m_listeners).GetEnumerator();
         try {
             while (enumerator.MoveNext()) {
                 listener = enumerator.Current;
@@ -43,8 +43,8 @@ public class DvdRecorderListeners : IDisposable
             if (enumerator != null) {
                 enumerator.Dispose();
             }
+            System.Threading.Monitor.Exit(m_listeners);
         }
-        System.Threading.Monitor.Exit(m_listeners);
     }
 
     public void NotifyStopConfiguration(bool wasCanceled) {
@@ -52,7 +52,7 @@ public class DvdRecorderListeners : IDisposable
         IDvdRecorderListener listener = null;
 
         System.Threading.Monitor.Enter(m_listeners);
-        enumerator = m_listeners.GetEnumerator();
+        enumerator = new List<IDvdRecorderListener>(m_listeners).GetEnumerator();
         try {
             while (enumerator.MoveNext()) {
                 listener = enumerator.Current;
@@ -62,8 +62,8 @@ public class DvdRecorderListeners : IDisposable
             if (enumerator != null) {
                 enumerator.Dispose();
             }
+            System.Threading.Monitor.Exit(m_listeners);
         }
-        System.Threading.Monitor.Exit(m_listeners);
     }
 
     public void NotifyStartRecording() {
@@ -71,7 +71,7 @@ public class DvdRecorderListeners : IDisposable
         IDvdRecorderListener listener = null;
 
         System.Threading.Monitor.Enter(m_listeners);
-        enumerator = m_listeners.GetEnumerator();
+        enumerator = new List<IDvdRecorderListener>(m_listeners).GetEnumerator();
         try {
             while (enumerator.MoveNext()) {
                 listener = enumerator.Current;
@@ -81,8 +81,8 @@ public class DvdRecorderListeners : IDisposable
             if (enumerator != null) {
                 enumerator.Dispose();
             }
+            System.Threading.Monitor.Exit(m_listeners);
         }
-        System.Threading.Monitor.Exit(m_listeners);
     }
 
     public void NotifyFinishedRecording(bool wasCanceled, bool isDamaged) {
@@ -90,7 +90,7 @@ public class DvdRecorderListeners : IDisposable
         IDvdRecorderListener listener = null;
 
         System.Threading.Monitor.Enter(m_listeners);
-        enumerator = m_listeners.GetEnumerator();
+        enumerator = new List<IDvdRecorderListener>(m_listeners).GetEnumerator();
         try {
             while (enumerator.MoveNext()) {
                 listener = enumerator.Current;
@@ -100,8 +100,8 @@ public class DvdRecorderListeners : IDisposable
             if (enumerator != null) {
                 enumerator.Dispose();
             }
+            System.Threading.Monitor.Exit(m_listeners);
         }
-        System.Threading.Monitor.Exit(m_listeners);
     }
 
     public void NotifyStartPostProcessing() {
@@ -109,7 +109,7 @@ public class DvdRecorderListeners : IDisposable
         IDvdRecorderListener listener = null;
 
         System.Threading.Monitor.Enter(m_listeners);
-        enumerator = m_listeners.GetEnumerator();
+        enumerator = new List<IDvdRecorderListener>(m_listeners).GetEnumerator();
         try {
             while (enumerator.MoveNext()) {
                 listener = enumerator.Current;
@@ -119,8 +119,8 @@ public class DvdRecorderListeners : IDisposable
             if (enumerator != null) {
                 enumerator.Dispose();
             }
+            System.Threading.Monitor.Exit(m_listeners);
         }
-        System.Threading.Monitor.Exit(m_listeners);
     }
 
     public void NotifyFinishedPostProcessing() {
@@ -128,7 +128,7 @@ public class DvdRecorderListeners : IDisposable
         IDvdRecorderListener listener = null;
 
         System.Threading.Monitor.Enter(m_listeners);
-        enumerator = m_listeners.GetEnumerator();
+        enumerator = new List<IDvdRecorderListener>(m_listeners).GetEnumerator();
         try {
             while (enumerator.MoveNext()) {
                 listener = enumerator.Current;
@@ -138,8 +138,8 @@ public class DvdRecorderListeners : IDisposable
             if (enumerator != null) {
                 enumerator.Dispose();
             }
+            System.Threading.Monitor.Exit(m_listeners);
         }
-        System.Threading.Monitor.Exit(m_listeners);
     }
 
     public void NotifyBeginTrackProgress() {
@@ -147,7 +147,7 @@ public class DvdRecorderListeners : IDisposable
         IDvdRecorderListener listener = null;
 
         System.Threading.Monitor.Enter(m_listeners);
-        enumerator = m_listeners.GetEnumerator();
+        enumerator = new List<IDvdRecorderListener>(m_listeners).GetEnumerator();
         try {
             while (enumerator.MoveNext()) {
                 listener = enumerator.Current;
@@ -157,8 +157,8 @@ public class DvdRecorderListeners : IDisposable
             if (enumerator != null) {
                 enumerator.Dispose();
             }
+            System.Threading.Monitor.Exit(m_listeners);
         }
-        System.Threading.Monitor.Exit(m_listeners);
     }
 
     public void NotifyEndTrackProgress(bool wasCanceled, bool isDamaged) {
@@ -166,7 +166,7 @@ public class DvdRecorderListeners : IDisposable
         IDvdRecorderListener listener = null;
 
         System.Threading.Monitor.Enter(m_listeners);
-        enumerator = m_listeners.GetEnumerator();
+        enumerator = new List<IDvdRecorderListener>(m_listeners).GetEnumerator();
         try {
             while (enumerator.MoveNext()) {
                 listener = enumerator.Current;
@@ -176,8 +176,8 @@ public class DvdRecorderListeners : IDisposable
             if (enumerator != null) {
                 enumerator.Dispose();
             }
+            System.Threading.Monitor.Exit(m_listeners);
         }
-        System.Threading.Monitor.Exit(m_listeners);
     }
 
     protected virtual void Dispose(bool disposing) {

@@ -31,7 +31,7 @@ public class MediaDetectorListeners : IDisposable
         IMediaDetectorListener listener = null;
 
         System.Threading.Monitor.Enter(m_listeners);
-        enumerator = m_listeners.GetEnumerator();
+        enumerator = new List<IMediaDetectorListener>(m_listeners).GetEnumerator();
         try {
             while (enumerator.MoveNext()) {
                 listener = enumerator.Current;
@@ -41,8 +41,8 @@ public class MediaDetectorListeners : IDisposable
             if (enumerator != null) {
                 enumerator.Dispose();
             }
+            System.Threading.Monitor.Exit(m_listeners);
         }
-        System.Threading.Monitor.Exit(m_listeners);
     }
 
     public void notifyMediaRemoved(string driveLetter) {
@@ -50,7 +50,7 @@ public class MediaDetectorListeners : IDisposable
         IMediaDetectorListener listener = null;
 
         System.Threading.Monitor.Enter(m_listeners);
-        enumerator = m_listeners.GetEnumerator();
+        enumerator = new List<IMediaDetectorListener>(m_listeners).GetEnumerator();
         try {
             while (enumerator.MoveNext()) {
                 listener = enumerator.Current;
@@ -60,8 +60,8 @@ public class MediaDetectorListeners : IDisposable
             if (enumerator != null) {
                 enumerator.Dispose();
             }
+            System.Threading.Monitor.Exit(m_listeners);
         }
-        System.Threading.Monitor.Exit(m_listeners);
     }
 
     protected virtual void Dispose(bool disposing) {
