@@ -24,22 +24,22 @@ internal static unsafe class Module1
 	public static extern void xmlCleanupParser();
 
 	// the RSConfig handed to the native components at initialisation
-	public static RSConfig* ggm()
+	public static RSConfig* GetRSConfig()
 	{
 		return config;
 	}
 
-	public static bool gnq(RSConfig* pConfig)
+	public static bool GetStopIfTrackIsTooLong(RSConfig* pConfig)
 	{
 		return pConfig->stopIfTrackIsTooLong;
 	}
 
-	public static uint gnp(RSConfig* pConfig)
+	public static uint GetStopIfTrackIsLongerThan(RSConfig* pConfig)
 	{
 		return pConfig->stopIfTrackIsLongerThan;
 	}
 
-	public static bool gno(RSConfig* pConfig)
+	public static bool GetStopIfStationIsFarEast(RSConfig* pConfig)
 	{
 		return pConfig->stopIfStationIsFarEast;
 	}
@@ -94,7 +94,7 @@ internal static unsafe class Module1
 
 	public static bool SkipArtistBrowserInitialization()
 	{
-		return ggm()->skipArtistBrowserInitialization;
+		return GetRSConfig()->skipArtistBrowserInitialization;
 	}
 
 	public static void SetHuntingState(CMusicFinderTab* pTab, eHuntingState state, int nrStations)

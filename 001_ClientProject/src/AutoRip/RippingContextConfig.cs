@@ -40,7 +40,7 @@ namespace AutoRip
         {
             get
             {
-                Boolean boolean1 = Module1.gnq(Module1.ggm());
+                Boolean boolean1 = Module1.GetStopIfTrackIsTooLong(Module1.GetRSConfig());
 
                 return boolean1;
             }
@@ -53,7 +53,7 @@ namespace AutoRip
         {
             get
             {
-                Int32 int321 = (Int32)Module1.gnp(Module1.ggm());
+                Int32 int321 = (Int32)Module1.GetStopIfTrackIsLongerThan(Module1.GetRSConfig());
 
                 return int321;
             }
@@ -66,7 +66,7 @@ namespace AutoRip
         {
             get
             {
-                Boolean boolean1 = Module1.gno(Module1.ggm());
+                Boolean boolean1 = Module1.GetStopIfStationIsFarEast(Module1.GetRSConfig());
 
                 return boolean1;
             }

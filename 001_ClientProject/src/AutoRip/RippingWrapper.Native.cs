@@ -39,7 +39,7 @@ namespace AutoRip
         /// <summary>
         /// Libère le ripper et l'info serveur natifs
         /// </summary>
-        unsafe protected void gtk()
+        unsafe protected void ReleaseUnmanaged()
         {
             if (m_pInfo != null)
             {

@@ -115,7 +115,7 @@ namespace AutoRip
             }
             else
             {
-                this.gtk();
+                this.ReleaseUnmanaged();
             }
         }
 
