@@ -40,9 +40,7 @@ namespace AutoRip
         {
             get
             {
-                Boolean boolean1 = Module1.GetStopIfTrackIsTooLong(Module1.GetRSConfig());
-
-                return boolean1;
+                return Module1.GetStopIfTrackIsTooLong(Module1.GetRSConfig());
             }
         }
 
@@ -53,9 +51,7 @@ namespace AutoRip
         {
             get
             {
-                Int32 int321 = (Int32)Module1.GetStopIfTrackIsLongerThan(Module1.GetRSConfig());
-
-                return int321;
+                return (Int32)Module1.GetStopIfTrackIsLongerThan(Module1.GetRSConfig());
             }
         }
 
@@ -66,9 +62,7 @@ namespace AutoRip
         {
             get
             {
-                Boolean boolean1 = Module1.GetStopIfStationIsFarEast(Module1.GetRSConfig());
-
-                return boolean1;
+                return Module1.GetStopIfStationIsFarEast(Module1.GetRSConfig());
             }
         }
     }

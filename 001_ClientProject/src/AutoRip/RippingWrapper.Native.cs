@@ -15,15 +15,15 @@ namespace AutoRip
         /// </summary>
         unsafe protected CServerInfo* RTListServerItemToServerInfo(IRTListServerItem itm)
         {
-            CServerInfo* serverInfoPtr1 = (CServerInfo*)NativeMemory.AllocZeroed((nuint)sizeof(CServerInfo));
-            serverInfoPtr1->stationId = itm.StationId;
-            serverInfoPtr1->streamId = itm.StreamId;
-            serverInfoPtr1->name = Marshal.StringToHGlobalUni(itm.Name);
-            serverInfoPtr1->mirrorUrl = Marshal.StringToHGlobalUni(itm.MirrorUrl);
-            serverInfoPtr1->bitrate = itm.Bitrate;
+            CServerInfo* serverInfo = (CServerInfo*)NativeMemory.AllocZeroed((nuint)sizeof(CServerInfo));
+            serverInfo->stationId = itm.StationId;
+            serverInfo->streamId = itm.StreamId;
+            serverInfo->name = Marshal.StringToHGlobalUni(itm.Name);
+            serverInfo->mirrorUrl = Marshal.StringToHGlobalUni(itm.MirrorUrl);
+            serverInfo->bitrate = itm.Bitrate;
 
-            m_pInfo = serverInfoPtr1;
-            return serverInfoPtr1;
+            m_pInfo = serverInfo;
+            return serverInfo;
         }
 
         /// <summary>
@@ -31,9 +31,7 @@ namespace AutoRip
         /// </summary>
         unsafe protected CRipperBase* Start(uint ripMode, CServerInfo* serverInfo)
         {
-            CRipperBase* ripperBasePtr1 = CRipperBase.Start(m_pTormeraManager, m_rippingThreadContext, ripMode, serverInfo);
-
-            return ripperBasePtr1;
+            return CRipperBase.Start(m_pTormeraManager, m_rippingThreadContext, ripMode, serverInfo);
         }
 
         /// <summary>
@@ -48,8 +46,8 @@ namespace AutoRip
             }
             NativeMemory.Free(m_pInfo);
             NativeMemory.Free(m_pRipper);
-            m_pInfo = (CServerInfo*)null;
-            m_pRipper = (CRipperBase*)null;
+            m_pInfo = null;
+            m_pRipper = null;
         }
     }
 }

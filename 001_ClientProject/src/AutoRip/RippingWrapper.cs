@@ -16,8 +16,8 @@ namespace AutoRip
         unsafe public RippingWrapper(IRTListServerItem itm, IRippingThreadContext* context, IRadioBussinessLogic
             bsLogic)
         {
-            m_pInfo = (CServerInfo*)null;
-            m_pRipper = (CRipperBase*)null;
+            m_pInfo = null;
+            m_pRipper = null;
             m_srvItem = itm;
             m_rippingThreadContext = context;
             m_bsLogic = bsLogic;
@@ -32,20 +32,17 @@ namespace AutoRip
         /// </summary>
         virtual unsafe public void StartManual(bool countinous)
         {
-            Boolean flag1 = true;
-            WRIPMODE wripmode1;
-            if (countinous == flag1)
+            WRIPMODE wripMode;
+            if (countinous)
             {
-                wripmode1 = (WRIPMODE)32;
+                wripMode = (WRIPMODE)32;
             }
             else
             {
-                wripmode1 = (WRIPMODE)64;
+                wripMode = (WRIPMODE)64;
             }
-            CServerInfo* serverInfoPtr1 = RTListServerItemToServerInfo(m_srvItem);
-            CRipperBase* ripperBasePtr1 = this.Start(Module1.MakeRipMode((RIPMODE)4, (ushort)wripmode1), serverInfoPtr1);
-
-            m_pRipper = ripperBasePtr1;
+            CServerInfo* srvInfo = RTListServerItemToServerInfo(m_srvItem);
+            m_pRipper = this.Start(Module1.MakeRipMode((RIPMODE)4, (ushort)wripMode), srvInfo);
         }
 
         /// <summary>
@@ -53,10 +50,8 @@ namespace AutoRip
         /// </summary>
         virtual unsafe public void StartAutomatic()
         {
-            CServerInfo* serverInfoPtr1 = RTListServerItemToServerInfo(m_srvItem);
-            CRipperBase* ripperBasePtr1 = this.Start(Module1.MakeRipMode((RIPMODE)1, (ushort)64), serverInfoPtr1);
-
-            m_pRipper = ripperBasePtr1;
+            CServerInfo* srvInfo = RTListServerItemToServerInfo(m_srvItem);
+            m_pRipper = this.Start(Module1.MakeRipMode((RIPMODE)1, 64), srvInfo);
         }
 
         /// <summary>
@@ -64,12 +59,10 @@ namespace AutoRip
         /// </summary>
         virtual unsafe public void StartRecordingTimer()
         {
-            WRIPMODE wripmode1 = (WRIPMODE)32;
-            RIPMODE ripmode1 = (RIPMODE)8;
-            CServerInfo* serverInfoPtr1 = RTListServerItemToServerInfo(m_srvItem);
-            CRipperBase* ripperBasePtr1 = this.Start(Module1.MakeRipMode(ripmode1, (ushort)wripmode1), serverInfoPtr1);
-
-            m_pRipper = ripperBasePtr1;
+            WRIPMODE wripMode = (WRIPMODE)32;
+            RIPMODE ripMode = (RIPMODE)8;
+            CServerInfo* srvInfo = RTListServerItemToServerInfo(m_srvItem);
+            m_pRipper = this.Start(Module1.MakeRipMode(ripMode, (ushort)wripMode), srvInfo);
         }
 
 
@@ -79,9 +72,7 @@ namespace AutoRip
         virtual unsafe public void StartPlayOnly()
         {
             CServerInfo* srvInfo = RTListServerItemToServerInfo(m_srvItem);
-            CRipperBase* ripperBasePtr = this.Start(Module1.MakeRipMode((RIPMODE)4, (ushort)128), srvInfo);
-
-            this.m_pRipper = ripperBasePtr;
+            this.m_pRipper = this.Start(Module1.MakeRipMode((RIPMODE)4, 128), srvInfo);
         }
 
         /// <summary>
@@ -91,8 +82,7 @@ namespace AutoRip
         {
             get
             {
-                IRTListServerItem itm = m_srvItem;
-                return itm;
+                return m_srvItem;
             }
         }
 
