@@ -34,8 +34,7 @@ namespace ManagedInterfaces
 		}
 		public WishlistBusinessLogicInterface getWishlistBussinessLogic()
 		{
-			WishlistBusinessLogicInterface result = this.wishlistBussinessLogic;
-			return result;
+			return this.wishlistBussinessLogic;
 		}
 		public void setMediaDetector(IMediaDetector mediaDetector)
 		{
@@ -43,8 +42,7 @@ namespace ManagedInterfaces
 		}
 		public IMediaDetector getMediaDetector()
 		{
-			IMediaDetector result = this.mediaDetector;
-			return result;
+			return this.mediaDetector;
 		}
 	}
 	public interface ITormeraInterfaces

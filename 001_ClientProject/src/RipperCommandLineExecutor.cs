@@ -18,6 +18,6 @@ internal class RipperCommandLineExecutor : ICommandLineExecutor
 	public void ExecutePostGuiCmd(IRadioBussinessLogic bsLogic)
 	{
 		this.businessLogic = bsLogic;
-		// CMDREC_UNDEFINED, the only command the files name, runs nothing
+		// no command was given (CMDREC_UNDEFINED): nothing to run
 	}
 }

@@ -19,18 +19,15 @@ public partial class DvdRecorderWrapper : IDvdRecorder, IDisposable
     }
 
     public virtual unsafe bool Stop(bool cancel) {
-        bool stopped = m_pDvdRecorder->Stop(cancel);
-        return stopped;
+        return m_pDvdRecorder->Stop(cancel);
     }
 
     public virtual unsafe bool IsRunning() {
-        bool running = m_pDvdRecorder->IsRunning();
-        return running;
+        return m_pDvdRecorder->IsRunning();
     }
 
     public virtual unsafe bool WasCanceled() {
-        bool canceled = m_pDvdRecorder->WasCanceled();
-        return canceled;
+        return m_pDvdRecorder->WasCanceled();
     }
 
     public virtual bool IsTrackInProgress() {
@@ -38,8 +35,7 @@ public partial class DvdRecorderWrapper : IDvdRecorder, IDisposable
     }
 
     public virtual unsafe double GetProgressInPercent() {
-        double progress = m_pDvdRecorder->GetProgressInPercent();
-        return progress;
+        return m_pDvdRecorder->GetProgressInPercent();
     }
 
     public virtual void AddListener(IDvdRecorderListener listener) {

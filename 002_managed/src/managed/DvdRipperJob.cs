@@ -13,8 +13,7 @@ public class DvdRipperJob : PPQJob, IDisposable
     }
 
     public override unsafe IntPtr GetUnmanagedJob() {
-        IntPtr job = new IntPtr(m_pJob);
-        return job;
+        return new IntPtr(m_pJob);
     }
 
     public unsafe void Stop(bool wasCancelled) {

@@ -51,8 +51,7 @@ namespace AutoRip
 		}
 		public virtual IComponentThreadSafeOperations getComponentThreadSafeOperations()
 		{
-			IComponentThreadSafeOperations result = null;
-			return result;
+			return null;
 		}
 		public virtual void onAccountChanged(ITormeraLoginAccount newAccount, [MarshalAs(UnmanagedType.U1)] bool keepSyncData)
 		{
@@ -60,8 +59,7 @@ namespace AutoRip
 		}
 		public IRadioBussinessLogic GetBussinessLogic()
 		{
-			IRadioBussinessLogic result = this.bussinessLogic;
-			return result;
+			return this.bussinessLogic;
 		}
 		private void StartOperations()
 		{

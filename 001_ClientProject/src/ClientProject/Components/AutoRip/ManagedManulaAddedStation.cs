@@ -21,8 +21,7 @@ internal class ManagedManulaAddedStation : IManualAddedStation, IRTListServerIte
 	{
 		get
 		{
-			int result = this._streamId;
-			return result;
+			return this._streamId;
 		}
 		set
 		{
@@ -33,8 +32,7 @@ internal class ManagedManulaAddedStation : IManualAddedStation, IRTListServerIte
 	{
 		get
 		{
-			int result = this._stationId;
-			return result;
+			return this._stationId;
 		}
 		set
 		{
@@ -45,8 +43,7 @@ internal class ManagedManulaAddedStation : IManualAddedStation, IRTListServerIte
 	{
 		get
 		{
-			string result = this._name;
-			return result;
+			return this._name;
 		}
 		set
 		{
@@ -57,8 +54,7 @@ internal class ManagedManulaAddedStation : IManualAddedStation, IRTListServerIte
 	{
 		get
 		{
-			string result = this._mirrorUrl;
-			return result;
+			return this._mirrorUrl;
 		}
 		set
 		{
@@ -69,8 +65,7 @@ internal class ManagedManulaAddedStation : IManualAddedStation, IRTListServerIte
 	{
 		get
 		{
-			int result = this._bitrate;
-			return result;
+			return this._bitrate;
 		}
 		set
 		{
@@ -81,8 +76,7 @@ internal class ManagedManulaAddedStation : IManualAddedStation, IRTListServerIte
 	{
 		get
 		{
-			string result = this._countryCode;
-			return result;
+			return this._countryCode;
 		}
 		set
 		{

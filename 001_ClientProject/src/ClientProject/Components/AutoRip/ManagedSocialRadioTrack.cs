@@ -27,8 +27,7 @@ internal class ManagedSocialRadioTrack : ISocialRadioTrack, IDisposable
 	{
 		get
 		{
-			string result = this._name;
-			return result;
+			return this._name;
 		}
 		set
 		{
@@ -39,8 +38,7 @@ internal class ManagedSocialRadioTrack : ISocialRadioTrack, IDisposable
 	{
 		get
 		{
-			string result = this._artistTitle;
-			return result;
+			return this._artistTitle;
 		}
 		set
 		{
@@ -51,8 +49,7 @@ internal class ManagedSocialRadioTrack : ISocialRadioTrack, IDisposable
 	{
 		get
 		{
-			int result = this._id;
-			return result;
+			return this._id;
 		}
 		set
 		{
@@ -63,8 +60,7 @@ internal class ManagedSocialRadioTrack : ISocialRadioTrack, IDisposable
 	{
 		get
 		{
-			int result = this._downloadedSize;
-			return result;
+			return this._downloadedSize;
 		}
 		set
 		{
@@ -75,8 +71,7 @@ internal class ManagedSocialRadioTrack : ISocialRadioTrack, IDisposable
 	{
 		get
 		{
-			int result = this._totalSize;
-			return result;
+			return this._totalSize;
 		}
 		set
 		{

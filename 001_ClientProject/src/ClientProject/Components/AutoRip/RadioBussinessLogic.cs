@@ -21,8 +21,7 @@ namespace AutoRip
 		{
 			get
 			{
-				RadioBussinessLogic result = this;
-				return result;
+				return this;
 			}
 		}
 		public unsafe void OnTormeraIsOperational(ITormeraActionsMaster actionsMaster)

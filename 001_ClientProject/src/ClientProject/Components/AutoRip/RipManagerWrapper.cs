@@ -19,11 +19,9 @@ internal unsafe class RipManagerWrapper : IRipManagerWrapper, IDisposable
 	}
 	public virtual unsafe IRippingWrapper CreateRippingWrapper(IRTListServerItem itm)
 	{
-		RippingWrapper rippingWrapper = null;
-		rippingWrapper = new RippingWrapper(itm, this.m_rippingThreadContext, this._bsLogic);
+		RippingWrapper rippingWrapper = new RippingWrapper(itm, this.m_rippingThreadContext, this._bsLogic);
 		rippingWrapper.SetTormeraManager(this.m_pTormeraManager);
-		IRippingWrapper result = rippingWrapper;
-		return result;
+		return rippingWrapper;
 	}
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{

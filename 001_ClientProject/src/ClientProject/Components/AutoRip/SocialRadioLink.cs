@@ -13,8 +13,7 @@ namespace AutoRip
 		{
 			get
 			{
-				string result = this.name;
-				return result;
+				return this.name;
 			}
 			set
 			{
@@ -25,8 +24,7 @@ namespace AutoRip
 		{
 			get
 			{
-				string result = this.url;
-				return result;
+				return this.url;
 			}
 			set
 			{

@@ -19,8 +19,7 @@ namespace Wishlist
 		private ITormeraInterfaces tormeraInterfaces;
 		private void InitArtistBrowser(ITormeraInterfaces tormeraInterfaces)
 		{
-			DataModelImpl dataModelImpl = null;
-			dataModelImpl = new DataModelImpl(tormeraInterfaces);
+			DataModelImpl dataModelImpl = new DataModelImpl(tormeraInterfaces);
 			tormeraInterfaces.getWishlistChangesNotifier().AddListener(dataModelImpl);
 			if (!Module1.SkipArtistBrowserInitialization())
 			{
@@ -33,12 +32,9 @@ namespace Wishlist
 			this.artistBrowserDataModelInterface = null;
 			this.tormeraInterfaces = tormeraInterfaces;
 			this.pMusicFinderTab = pMusicFinderTab;
-			WishesTabDataModel dataModel;
 			WishesTabHandle* wishesTabHandle = (WishesTabHandle*)(*(nint*)((byte*)pMusicFinderTab + 280) + 116);
-			IntPtr intPtr = new IntPtr(*(nint*)wishesTabHandle);
-			GCHandle gCHandle = (GCHandle)intPtr;
-			dataModel = (WishesTabDataModel)gCHandle.Target;
-            this.dataModel = dataModel;
+			GCHandle gCHandle = (GCHandle)(*(nint*)wishesTabHandle);
+            this.dataModel = (WishesTabDataModel)gCHandle.Target;
 			this.dataModel.UpdateMediaType();
 			this.InitArtistBrowser(tormeraInterfaces);
 			this.featuresValidator = tormeraInterfaces.getFeaturesValidator();
@@ -50,35 +46,23 @@ namespace Wishlist
         }
 		public virtual IWishesTabDataModel getDataModel()
 		{
-			IWishesTabDataModel result = this.dataModel;
-			return result;
+			return this.dataModel;
 		}
 		public virtual BelsaTra.ArtistBrowser.DataModelInterface getArtistBrowserDataModel()
 		{
-			BelsaTra.ArtistBrowser.DataModelInterface result = this.artistBrowserDataModelInterface;
-			return result;
+			return this.artistBrowserDataModelInterface;
 		}
 		public virtual unsafe void setArtistBrowserOpener(IArtistBrowserOpener artistBrowserOpener)
 		{
 			this.artistBrowserOpener = artistBrowserOpener;
 			ArtistBrowserHandle* artistBrowserHandle = (ArtistBrowserHandle*)(*(nint*)((byte*)this.pMusicFinderTab + 280) + 124);
-			IntPtr intPtr = new IntPtr(*(nint*)artistBrowserHandle);
-			GCHandle gCHandle = (GCHandle)intPtr;
+			GCHandle gCHandle = (GCHandle)(*(nint*)artistBrowserHandle);
 			gCHandle.Target = artistBrowserOpener;
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool hasSearchStarter()
 		{
-			int result;
-			if (null != this.tormeraInterfaces.getSearchStarter())
-			{
-				result = 1;
-			}
-			else
-			{
-				result = 0;
-			}
-			return result != 0;
+			return null != this.tormeraInterfaces.getSearchStarter();
 		}
 	}
 }

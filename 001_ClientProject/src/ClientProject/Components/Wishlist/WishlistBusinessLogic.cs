@@ -11,16 +11,7 @@ internal class WishlistBusinessLogic : WishlistBusinessLogicInterface, IDisposab
 	[return: MarshalAs(UnmanagedType.U1)]
 	private unsafe bool IsModifyWishlistAllowed()
 	{
-		int result;
-		if (null != this.wishlist)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return result != 0;
+		return null != this.wishlist;
 	}
 	public unsafe WishlistBusinessLogic(IWishList* wishlist)
 	{

@@ -50,13 +50,11 @@ namespace Wishlist
 		}
 		public virtual IComponentThreadSafeOperations getComponentThreadSafeOperations()
 		{
-			IComponentThreadSafeOperations result = null;
-			return result;
+			return null;
 		}
 		public IWishesTabBusinessLogic getWishesTabBusinessLogic()
 		{
-			IWishesTabBusinessLogic result = this.wishesTabBusinessLogic;
-			return result;
+			return this.wishesTabBusinessLogic;
 		}
 		public unsafe void UpdateHuntingStatus(int iConnectState, int iNrStations)
 		{
